@@ -85,12 +85,20 @@ namespace UsbLoad {
     }
 
     /// <summary>
+    /// Съёмный диск; в Unix съёмные носители монтируются в /media/.
+    /// </summary>
+    private static bool IsRemovable(System.IO.DriveInfo d) {
+      return d.DriveType == System.IO.DriveType.Removable
+        || (Environment.OSVersion.Platform == PlatformID.Unix && d.Name.StartsWith("/media/"));
+    }
+
+    /// <summary>
     /// Ищет все подключенные модули безопасности.
     /// </summary>
     private List<string> FindAllUSBKeys() {
       usbs.Clear();
       foreach (System.IO.DriveInfo d in System.IO.DriveInfo.GetDrives()) {
-        if (d.DriveType == System.IO.DriveType.Removable 
+        if (IsRemovable(d) 
             && d.IsReady
             && File.Exists(Path.Combine(d.Name, TERM_NUMBER_FILE)))
           usbs.Add(d.Name);
@@ -418,7 +426,7 @@ namespace UsbLoad {
       List<string> usbkeys = new List<string>();
       List<string> usbkeys_with_number = new List<string>();
       foreach (System.IO.DriveInfo d in System.IO.DriveInfo.GetDrives()) {
-        if (d.DriveType == System.IO.DriveType.Removable && d.IsReady) {
+        if (IsRemovable(d) && d.IsReady) {
           // считаем и все usb-диски, и usb-диски без номера, и usb-диски с файлом номера
           usbkeys.Add(d.Name);
           if (File.Exists(Path.Combine(d.Name, TERM_NUMBER_FILE)))
