@@ -317,7 +317,7 @@ namespace UsbLoad {
           // проверяем наличие старого
           string usbkey_vpn = Path.Combine(usbkey, USBKEY_VPN_DIR);
           if (Directory.GetFiles(usbkey_vpn, "*.dst", SearchOption.TopDirectoryOnly).Length > 0
-              || File.Exists(Path.Combine(usbkey, VPN_PSW_FILE_CRYPTED)))
+              || File.Exists(Path.Combine(usbkey_vpn, VPN_PSW_FILE_CRYPTED)))
 
             if (!Ask("В модуле безопасности обнаружен предыдущий ключевой дистрибутив ViPNet. При записи нового дистрибутива "
                      + "он будет удалён. Вы хотите продолжить?"))
