@@ -29,8 +29,7 @@ namespace UsbLoad.Tests {
     [Fact]
     public void ViewNumberShowsItOrTheFormatError() {
       using (var ui = new Ui()) {
-        string key = ui.Plug("KEY1");
-        ui.Click("btnCreate", Ui.Number(42));
+        string key = ui.Module();
         Assert.Equal(new[] { "Заводской номер терминала: Заводской номер терминала F001370010042." }, ui.Click("btnReadNumber"));
 
         File.WriteAllText(Path.Combine(key, "term-number.txt"), "F00137001004X\r\n");
@@ -41,11 +40,8 @@ namespace UsbLoad.Tests {
     [Fact]
     public void ReadCopiesTheDistributionAndItsPasswordIntoTheChosenFolder() {
       using (var ui = new Ui()) {
-        ui.Plug("KEY1");
-        ui.Click("btnCreate", Ui.Number(42));
-        ui.Get<TextBox>("valDstPath").Text = ui.Dst("a.dst", "secret");
-        ui.Get<TextBox>("valPsw").Text = "secret";
-        ui.Click("btnWriteDst");
+        ui.Module();
+        ui.Write(ui.Dst("a.dst", "secret"), "secret");
 
         string target = ui.Plug("OUT");
         ui.Click("btnReadDst", f => {

@@ -3,35 +3,22 @@ using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Text;
-using System.Windows.Forms;
 using Xunit;
 
 namespace UsbLoad.Tests {
   public class PasswordTests {
     private const string WRONG = "ОШИБКА: Неверный пароль ключевого дистрибутива ViPNet (2).";
 
-    private static string Module(Ui ui) {
-      string key = ui.Plug("KEY1");
-      ui.Click("btnCreate", Ui.Number(42));
-      return Path.Combine(key, "ViPNet");
-    }
-
-    private static string[] Write(Ui ui, string dst, string psw, params Action<Form>[] answers) {
-      ui.Get<TextBox>("valDstPath").Text = dst;
-      ui.Get<TextBox>("valPsw").Text = psw;
-      return ui.Click("btnWriteDst", answers).ToArray();
-    }
-
     [Fact]
     public void WriteChecksThePasswordAndAsksBeforeReplacingAnEarlierDistribution() {
       using (var ui = new Ui()) {
-        string vpn = Module(ui);
+        string vpn = Path.Combine(ui.Module(), "ViPNet");
         string dst = ui.Dst("a.dst", "secret");
-        Assert.Equal(new[] { WRONG }, Write(ui, dst, "wrong"));
+        Assert.Equal(new[] { WRONG }, ui.Write(dst, "wrong"));
         Assert.Empty(Directory.GetFileSystemEntries(vpn));
 
         Assert.Equal(new[] { "Запись ключевого дистрибутива ViPNet: Ключевой дистрибутив ViPNet успешно записан в модуль безопасности." },
-          Write(ui, dst, "secret"));
+          ui.Write(dst, "secret"));
         Assert.Equal(File.ReadAllBytes(dst), File.ReadAllBytes(Path.Combine(vpn, "a.dst")));
         Assert.Equal("c2VjcmV0", Encoding.UTF8.GetString(Convert.FromBase64String(File.ReadAllText(Path.Combine(vpn, "iplirpsw.dat")))));
         MD5 md5 = MD5.Create();
@@ -40,7 +27,7 @@ namespace UsbLoad.Tests {
 
         // an earlier password file on its own is an earlier distribution too
         File.Delete(Path.Combine(vpn, "a.dst"));
-        Write(ui, ui.Dst("b.dst", "other"), "other", Ui.Press("No"));
+        ui.Write(ui.Dst("b.dst", "other"), "other", Ui.Press("No"));
         Assert.Equal(new[] { "iplir.dat", "iplirpsw.dat" }, Directory.GetFiles(vpn).Select(Path.GetFileName).OrderBy(n => n));
       }
     }
@@ -48,8 +35,8 @@ namespace UsbLoad.Tests {
     [Fact]
     public void CheckFindsNoErrorsInAWrittenModuleAndAPasswordThatNoLongerOpensItsDistribution() {
       using (var ui = new Ui()) {
-        string vpn = Module(ui);
-        Write(ui, ui.Dst("a.dst", "secret"), "secret");
+        string vpn = Path.Combine(ui.Module(), "ViPNet");
+        ui.Write(ui.Dst("a.dst", "secret"), "secret");
         Assert.Equal(new[] { "Проверка модуля безопасности: В модуле безопасности ошибок не обнаружено." }, ui.Click("btnCheckDst"));
 
         File.WriteAllText(Path.Combine(vpn, "a.dst"), "other\r\n");

@@ -98,6 +98,24 @@ namespace UsbLoad.Tests {
       return path;
     }
 
+    /// <summary>
+    /// Plugs in KEY1 and makes it a module numbered 42 through "Создать модуль"; returns its mount point.
+    /// </summary>
+    public string Module() {
+      string key = Plug("KEY1");
+      Click("btnCreate", Number(42));
+      return key;
+    }
+
+    /// <summary>
+    /// Writes the key distribution into the module through "Записать в модуль".
+    /// </summary>
+    public string[] Write(string dst, string psw, params Action<Form>[] answers) {
+      Get<TextBox>("valDstPath").Text = dst;
+      Get<TextBox>("valPsw").Text = psw;
+      return Click("btnWriteDst", answers).ToArray();
+    }
+
     public void Dispose() {
       Main.Dispose();
       foreach (string name in drives)
