@@ -186,7 +186,7 @@ namespace UsbLoad {
         byte[] hash_array = new byte[32];
         MD5 md5 = MD5.Create();
 
-        using (FileStream fs = new FileStream(dst, FileMode.Open)) {
+        using (FileStream fs = new FileStream(dst, FileMode.Open, FileAccess.Read)) {
           md5.ComputeHash(fs);
         }
         md5.Hash.CopyTo(hash_array, 0);
@@ -316,8 +316,9 @@ namespace UsbLoad {
 
           // проверяем наличие старого
           string usbkey_vpn = Path.Combine(usbkey, USBKEY_VPN_DIR);
-          if (Directory.GetFiles(usbkey_vpn, "*.dst", SearchOption.TopDirectoryOnly).Length > 0
-              || File.Exists(Path.Combine(usbkey_vpn, VPN_PSW_FILE_CRYPTED)))
+          if (Directory.Exists(usbkey_vpn)
+              && (Directory.GetFiles(usbkey_vpn, "*.dst", SearchOption.TopDirectoryOnly).Length > 0
+                  || File.Exists(Path.Combine(usbkey_vpn, VPN_PSW_FILE_CRYPTED))))
 
             if (!Ask("В модуле безопасности обнаружен предыдущий ключевой дистрибутив ViPNet. При записи нового дистрибутива "
                      + "он будет удалён. Вы хотите продолжить?"))

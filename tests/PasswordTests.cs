@@ -12,10 +12,14 @@ namespace UsbLoad.Tests {
     [Fact]
     public void WriteChecksThePasswordAndAsksBeforeReplacingAnEarlierDistribution() {
       using (var ui = new Ui()) {
+        // a module without its ViPNet folder yet, and a distribution on a write-protected drive
         string vpn = Path.Combine(ui.Module(), "ViPNet");
-        string dst = ui.Dst("a.dst", "secret");
+        Directory.Delete(vpn);
+        string dst = Path.Combine(ui.Plug("DST"), "a.dst");
+        File.Copy(ui.Dst("a.dst", "secret"), dst);
+        Ui.Usbkey("lock", "DST");
         Assert.Equal(new[] { WRONG }, ui.Write(dst, "wrong"));
-        Assert.Empty(Directory.GetFileSystemEntries(vpn));
+        Assert.False(Directory.Exists(vpn));
 
         Assert.Equal(new[] { "Запись ключевого дистрибутива ViPNet: Ключевой дистрибутив ViPNet успешно записан в модуль безопасности." },
           ui.Write(dst, "secret"));

@@ -34,7 +34,7 @@ namespace UsbLoad.Tests {
       return "/media/" + name;
     }
 
-    private static void Usbkey(string verb, string name) {
+    public static void Usbkey(string verb, string name) {
       string usbkey = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "usbkey");
       using (var p = Process.Start("sh", string.Format("\"{0}\" {1} {2}", usbkey, verb, name))) {
         p.WaitForExit();
