@@ -171,8 +171,10 @@ namespace UsbLoad {
       try {
         string term_number = ReadTermNumber(usbkey);
         usbkey = Path.Combine(usbkey, USBKEY_VPN_DIR);
-        if (Directory.Exists(usbkey))
-          ClearUSBKey(usbkey);
+        if (Directory.Exists(usbkey)) {
+          if (!ClearUSBKey(usbkey))
+            return false;
+        }
         else
           Directory.CreateDirectory(usbkey);
 
