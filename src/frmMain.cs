@@ -112,7 +112,7 @@ namespace UsbLoad {
     private string FindUSBKey() {
       string path = null;
 
-          List<string> usbkeys = FindAllUSBKeys();
+      List<string> usbkeys = FindAllUSBKeys();
 
       if (usbkeys.Count == 0)
         ShowError("Модуль безопасности не найден.");
